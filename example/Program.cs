@@ -69,7 +69,7 @@ public static class Player
         return null;
     }
 
-    static void PrintState(IEnumerable<MonoBehaviour> scripts, IEnumerable<GameObject> objects)
+    static void PrintState(IEnumerable<GameObject> objects)
     {
         Scene scene = SceneManager.GetActiveScene();
         Console.WriteLine("scene: " + (scene.name == "" ? "#" + scene.buildIndex : scene.name)
@@ -96,7 +96,7 @@ public static class Player
         {
             scripts.ForEach(s => s.SendMessage(message));
         }
-        PrintState(scripts, objects);
+        PrintState(objects);
 
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -116,7 +116,7 @@ public static class Player
                 Console.WriteLine(refusal);
                 continue;
             }
-            PrintState(scripts, objects);
+            PrintState(objects);
         }
     }
 }
