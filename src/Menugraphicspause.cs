@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -70,7 +69,7 @@ public class Menugraphicspause : MonoBehaviour
 		{
 			using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				androidJavaObject.Call("U3DToAndroidExit", Array.Empty<object>());
+				androidJavaObject.Call("U3DToAndroidExit");
 			}
 		}
 	}
@@ -81,7 +80,7 @@ public class Menugraphicspause : MonoBehaviour
 		{
 			using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				androidJavaObject.Call("OPPONT", Array.Empty<object>());
+				androidJavaObject.Call("OPPONT");
 			}
 		}
 	}
@@ -108,7 +107,7 @@ public class Menugraphicspause : MonoBehaviour
 	public void Continue()
 	{
 		Time.timeScale = 1f;
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 
 	/// <summary>
