@@ -102,8 +102,7 @@ public class Menu : MonoBehaviour
 		PlayerPrefs.SetInt("ExitMenu", 0);
         PlayerPrefs.SetInt("EndLevel", 0);
         PlayerPrefs.SetInt("NonStopMode", 1);
-		int num = UnityEngine.Random.Range(0, 5);
-		PlayerPrefs.SetInt("Map", num);
+		PlayerPrefs.SetInt("Map", Random.Range(0, 5));
 		SceneManager.LoadScene("Loading");
 	}
 
@@ -120,8 +119,7 @@ public class Menu : MonoBehaviour
 		PlayerPrefs.SetInt("Easy1", 1);
 		PlayerPrefs.SetInt("Robot1", 1);
 		PlayerPrefs.SetInt("Granny1", 1);
-		int num = UnityEngine.Random.Range(0, 5);
-		PlayerPrefs.SetInt("Map", num);
+		PlayerPrefs.SetInt("Map", Random.Range(0, 5));
 		SceneManager.LoadScene("Loading");
 	}
 
