@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/JOBS.md, through the scripts as the player joins them: objects made as
+/// One test a job of the menus, through the scripts as the player joins them: objects made as
 /// the example makes them, Start, Update and buttons sent as messages, and what reaches the
 /// activity read from what it prints.
 /// </summary>
